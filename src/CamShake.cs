@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class CamShake : MonoBehaviour {
+	public Transform camTransform;
+	public float shakeDuration;
+	public float shakeAmount = 0.35f;
+	public float decreaseFactor = 1;
+
+	Vector3 originalPos;
+
+	void Awake()
+	{
+		if (camTransform == null)
+		{
+			camTransform = (GetComponent(typeof(Transform)) as Transform);
+		}
+	}
+
+	void Start(){
+		
+	}
+
+	void OnEnable()
+	{
+	}
+
+	void Update()
+	{
+		// The position is read fresh each frame, so each offset builds on the last and the camera
+		// drifts instead of springing back.
+		originalPos = camTransform.localPosition;
+		if (shakeCamActivation) {
+			// Setting the static flag restarts a 0.3 s shake, scaled by decreaseFactor; if the
+			// flag is set again, the full time starts over.
+			shakeDuration = .3f;
+			shakeCamActivation = false;
+		}
+
+		if (shakeDuration > 0)
+		{
+			camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
+
+			shakeDuration -= Time.deltaTime * decreaseFactor;
+		}
+		else
+		{
+			shakeDuration = 0f;
+			camTransform.localPosition = originalPos;
+		}
+	}
+
+	public static bool shakeCamActivation = false;
+}
