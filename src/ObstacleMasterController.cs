@@ -474,21 +474,21 @@ public class ObstacleMasterController : MonoBehaviour
             // all 20 draws hit it, nothing is spawned on this call.
             for (int i = 0; i < 20; i++)
             {
-                int petal;
+                int pattern;
                 if (Score.score <= 5)
                 {
                     // The integer Random.Range excludes its upper bound. Through score 5 this
                     // gives 12 to 14, so only snake, diagonal or opposite diagonal can appear.
                     // Later the range is 1 to 14: each circle, vertical and snake gets 3 in 14,
                     // and each diagonal gets 1 in 14.
-                    petal = Random.Range(12, 15);
+                    pattern = Random.Range(12, 15);
                 }
                 else
                 {
-                    petal = Random.Range(1, 15);
+                    pattern = Random.Range(1, 15);
                 }
 
-                switch (petal)
+                switch (pattern)
                 {
                     case 1:
                     case 2:
@@ -915,7 +915,7 @@ public class ObstacleMasterController : MonoBehaviour
                     default:
                         // The ranges above never reach this case. The reassignment has no effect,
                         // because the next loop pass draws again.
-                        petal = Random.Range(1, 15);
+                        pattern = Random.Range(1, 15);
                         break;
                 }
             }

@@ -1,0 +1,37 @@
+// Stand-in for the Unity engine's social API (UnityEngine.Social and UnityEngine.SocialPlatforms):
+// Social hands each call to the active platform, which PlayGamesPlatform.Activate sets.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine
+{
+    public static class Social
+    {
+        public static ISocialPlatform Active { get; set; }
+
+        public static ILocalUser localUser => Active.localUser;
+
+        public static void ReportScore(long score, string board, Action<bool> callback) => Active.ReportScore(score, board, callback);
+
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback) =>
+            Active.ReportProgress(achievementID, progress, callback);
+
+        public static void ShowAchievementsUI() => Active.ShowAchievementsUI();
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface ILocalUser
+    {
+        void Authenticate(Action<bool> callback);
+    }
+
+    public interface ISocialPlatform
+    {
+        ILocalUser localUser { get; }
+        void ReportScore(long score, string board, Action<bool> callback);
+        void ReportProgress(string achievementID, double progress, Action<bool> callback);
+        void ShowAchievementsUI();
+    }
+}
