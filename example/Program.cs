@@ -93,7 +93,8 @@ namespace Start
             if (canvas != null)
             {
                 var panels = Enumerable.Range(0, canvas.transform.childCount).Select(i => canvas.transform.GetChild(i).gameObject)
-                    .Where(o => o.activeInHierarchy && o.transform.childCount > 0).Select(o => o.name);
+                    .Where(o => o.activeInHierarchy && Enumerable.Range(0, o.transform.childCount).Any(i => o.transform.GetChild(i).gameObject.activeSelf))
+                    .Select(o => o.name);
                 lines.Add("panels: " + string.Join(", ", panels));
                 lines.Add("buttons: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Button>().Select(b => b.Label).Distinct()));
             }

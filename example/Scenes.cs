@@ -385,7 +385,6 @@ namespace Start
             buttons.playBtn = Press("PlayButton", mainMenu, buttons, "startGame", "PLAY");
             buttons.settingsBtn = Press("SettingsButton", mainMenu, buttons, "settingsActivate");
             buttons.leaderBtn = Press("LeaderboardButton", mainMenu, buttons, "showLeaderboard");
-            Press("AchievementsButton", mainMenu, buttons, "showAchievements");
             buttons.characterGroup = Ui("CharacterGroup", canvas);
 
             GameObject storeBtn = buttons.storeBtn = store.storeBtn = Press("StoreButton", canvas, store, "storeActivate");
@@ -521,7 +520,7 @@ namespace Start
                 Press("Select" + name, menu, store, "select" + name);
                 if (key != "regular")
                 {
-                    GameObject box = Press(name + "Box", menu, store, "box" + name, "BUY " + name.ToUpperInvariant());
+                    GameObject box = Press(name + "Box", menu, store, "box" + name);
                     typeof(StoreMasterController).GetField(key + "Box").SetValue(store, box);
                 }
             }

@@ -21,14 +21,6 @@ namespace UnityEngine
     {
         public Vector2 size = new Vector2(1, 1);
         public bool isTrigger;
-
-        internal Rigidbody2D body => gameObject.GetComponent<Rigidbody2D>();
-
-        internal bool Overlaps(Collider2D other)
-        {
-            Vector3 a = transform.position, b = other.transform.position;
-            return Math.Abs(a.x - b.x) < (size.x + other.size.x) / 2 && Math.Abs(a.y - b.y) < (size.y + other.size.y) / 2;
-        }
     }
 
     public sealed class Collision2D
