@@ -59,11 +59,43 @@ namespace Game.Tests
         /// <summary>From a fresh install: the splash, the main menu's play button, the tutorial tap.</summary>
         protected void StartRun() => Run("wait 3", "click ButtonMain.startGame", "click ButtonMain.Clickedtutorial");
 
-        protected static GameObject Player => GameObject.FindGameObjectWithTag("Player");
+        protected static GameObject PlayerObject => GameObject.FindGameObjectWithTag("Player");
+
+        /// <summary>Flies on for the given game time, tapping whenever the player is below the height.</summary>
+        protected void Fly(float seconds, float height = 1.5f)
+        {
+            float end = Time.time + seconds;
+            while (Time.time < end && !MasterController.playerDied)
+            {
+                Run(PlayerObject.transform.position.y < height ? "tap" : "wait 0.05");
+            }
+        }
+
+        /// <summary>Waits until the player dies, and returns the game time of the death.</summary>
+        protected float WaitForDeath()
+        {
+            while (!MasterController.playerDied)
+            {
+                Run("wait 0.02");
+            }
+            return Time.time;
+        }
+
+        /// <summary>Moves the player onto the given object, then lets the loop make the contact.</summary>
+        protected void Touch(GameObject obj)
+        {
+            PlayerObject.transform.position = obj.transform.position;
+            Run("wait 0.05");
+        }
+
+        /// <summary>The active objects of the scene whose name starts so.</summary>
+        protected static GameObject[] All(string name) => UnityEngine.Object.FindObjectsOfType<Transform>()
+            .Select(t => t.gameObject).Where(o => o.name.StartsWith(name)).ToArray();
 
         protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
-        protected static GameObject Named(string name) =>
-            UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(o => o.name == name);
+        protected static GameObject Named(string name) => All(name).FirstOrDefault(o => o.name == name);
+
+        protected static Color32 ColorOf(GameObject obj) => obj.GetComponent<Renderer>().material.color;
     }
 }
