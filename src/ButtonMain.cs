@@ -91,6 +91,8 @@ public class ButtonMain : MonoBehaviour {
 		// alone would not undo it.
 		Time.timeScale = 1;
 		Player.canPress = false;
+		MasterController.gameStartActivation = false;
+		MasterController.playerDied = false;
 
 		audSource.Play();
 	}

@@ -67,7 +67,7 @@ public class EndScreenController : MonoBehaviour {
 			ticksConverted = futurePrizeTicks = ticks * (long)1 / 10000000;
 		} else if (PlayerPrefs.GetFloat ("firstActivation") == 1) {
 
-			newFuturePrizeString = PlayerPrefs.GetString ("FuturePrizeTicks");
+			newFuturePrizeString = PlayerPrefs.GetString ("FuturePrizeTicks", "0");
 			futurePrizeTicks = long.Parse (newFuturePrizeString);
 		}
 
