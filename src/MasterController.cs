@@ -185,7 +185,7 @@ public class MasterController : MonoBehaviour
                 }
             }
         }
-        if(spiketwoPosX != null){
+        if(spiketwoPosX != null && playerTwo != null){
             if(playerTwo.transform.position.x > spiketwoPosX.transform.position.x){
                 if(spawnSpikesActivation==true){
                     spawnSpikesActivation = false;
