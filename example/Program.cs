@@ -53,7 +53,7 @@ namespace Start
             return true;
         }
 
-        /// <summary>Runs one input line; false when it can't be read.</summary>
+        /// <summary>Runs one input line; false when it can't be read or its button is not on the screen.</summary>
         public bool Execute(string line)
         {
             string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -67,7 +67,7 @@ namespace Start
             }
             else if (words.Length >= 2 && words[0] == "click" && words[1].Contains('.'))
             {
-                Click(words[1], words.Length == 3 ? words[2] : "");
+                return Click(words[1], words.Length == 3 ? words[2] : "");
             }
             else
             {
@@ -89,6 +89,9 @@ namespace Start
                 .Select(t => t.name + ": " + t.text.Replace("\n", " "))
                 .Concat(UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text));
             lines.Add("texts: " + string.Join(" | ", texts));
+            var images = UnityEngine.Object.FindObjectsOfType<Image>().Where(i => i.enabled)
+                .Select(i => i.name + " " + i.color + (i.sprite != null ? " " + i.sprite.name : ""));
+            lines.Add("images: " + string.Join(" | ", images));
             GameObject canvas = GameObject.FindGameObjectsWithTag("Untagged").FirstOrDefault(o => o.name == "Canvas");
             if (canvas != null)
             {
@@ -126,7 +129,7 @@ namespace Start
             string name = (parent != null ? parent.gameObject.name + "/" : "") + obj.name;
             var renderer = obj.GetComponent<Renderer>();
             return name + (obj.tag != "Untagged" ? " [" + obj.tag + "]" : "") + " " + obj.transform.position
-                + (renderer != null ? " " + renderer.material.color : "");
+                + (renderer != null ? " " + renderer.material.color : "") + (renderer is SpriteRenderer { sprite: not null } sprite ? " " + sprite.sprite.name : "");
         }
     }
 

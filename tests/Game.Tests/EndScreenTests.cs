@@ -85,7 +85,7 @@ namespace Game.Tests
             Assert.Null(Named("FreeGiftLine"));
             Assert.Equal("FREE GIFT: 3M", Named("TimeRemainingLine").GetComponent<Text>().text);
 
-            PlayerPrefs.SetString("FuturePrizeTicks", (Now + 89 * 60).ToString());
+            PlayerPrefs.SetString("FuturePrizeTicks", (Now + 89 * 60 + 30).ToString());
             EndScreenController.timeRemainCounter = 3;
             Replay();
             Die();

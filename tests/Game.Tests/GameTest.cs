@@ -29,11 +29,23 @@ namespace Game.Tests
 
         protected GameTest()
         {
-            Statics.ForEach(s => s.field.SetValue(null, s.value));
             Console.SetOut(log);
             Console.SetError(errors);
+            Boot();
+        }
+
+        void Boot()
+        {
+            Statics.ForEach(s => s.field.SetValue(null, s.value));
             Game = new Session(DataPath);
             UnityEngine.Random.InitState(7);
+        }
+
+        /// <summary>Quits the game and starts it again on the same saved data, as a new program run.</summary>
+        protected void Restart()
+        {
+            Game.Quit();
+            Boot();
         }
 
         public void Dispose()

@@ -208,8 +208,7 @@ namespace Game.Tests
             Run("wait 0.5");
             Assert.Equal("1", Named("GemCounter").GetComponent<Text>().text);
 
-            Game.Quit();
-            Game = new Start.Session(DataPath);
+            Restart();
             Assert.Equal(1f, PlayerPrefs.GetFloat("GemNumber"));
         }
 
