@@ -25,7 +25,7 @@ namespace UnityEngine
 
     public sealed class Collision2D
     {
-        public Collision2D(GameObject other) => gameObject = other;
+        internal Collision2D(GameObject other) => gameObject = other;
 
         public GameObject gameObject { get; }
     }
@@ -135,7 +135,7 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        public float orthographicSize = 5f;
+        const float orthographicSize = 5f;
 
         public static Camera main
         {

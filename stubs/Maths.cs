@@ -17,10 +17,9 @@ namespace UnityEngine
         }
 
         public static Vector2 up => new Vector2(0, 1);
-        public static Vector2 zero => new Vector2(0, 0);
 
         public float magnitude => (float)Math.Sqrt(x * x + y * y);
-        public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
+        public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : new Vector2(0, 0);
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -50,7 +49,6 @@ namespace UnityEngine
         }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
-        public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
 

@@ -59,8 +59,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => values[key] = value;
 
         public static void SetString(string key, string value) => values[key] = value;
-
-        public static void DeleteAll() => values.Clear();
     }
 
     public enum RuntimePlatform
