@@ -20,6 +20,9 @@ namespace Start
         };
 
         static readonly Color Grey = new Color32(120, 120, 120, 255);
+        static readonly Color Red = new Color32(246, 70, 70, 255), Teal = new Color32(43, 196, 237, 255);
+        static readonly Color Green = new Color32(57, 213, 90, 255), Magenta = new Color32(216, 77, 255, 255);
+        static readonly Color GemBlue = new Color32(79, 226, 255, 255);
 
         public static void Register()
         {
@@ -188,10 +191,10 @@ namespace Start
             });
 
             var explosions = With<ExplosionMain>(Make("Explosions"));
-            explosions.gemExplosion = Explosion("GemExplosion", new Color32(79, 226, 255, 255));
+            explosions.gemExplosion = Explosion("GemExplosion", GemBlue);
             explosions.petalExplosion = Explosion("PetalExplosion", Color.white);
             With<PetalParticles>(explosions.petalExplosion);
-            explosions.colorExplosion = Explosion("ColorExplosion", new Color32(216, 77, 255, 255));
+            explosions.colorExplosion = Explosion("ColorExplosion", Magenta);
 
             var obstacles = With<ObstacleMasterController>(Make("ObstacleMasterController"));
             obstacles.googleAnalytics = analytics;
@@ -199,7 +202,7 @@ namespace Start
             Sound(master.gameObject, "PetalTouch");
 
             // Prefabs of what the scripts instantiate.
-            GameObject Petal(string colour, Color color, System.Action<GameObject, GameObject> wire)
+            GameObject Petal<T>(string colour, Color color, string glowField) where T : MonoBehaviour, new()
             {
                 GameObject petal = Prefab(colour + "Petal", "Petal");
                 Animated(petal);
@@ -208,29 +211,16 @@ namespace Start
                 Look(petal, color);
                 GameObject glow = Make("Glow", 0, 0, petal, active: false);
                 Look(glow, color);
-                wire(petal, glow);
+                var script = With<T>(petal);
+                typeof(T).GetField("obsCtrl").SetValue(script, obstacles);
+                typeof(T).GetField("explodeCtrl").SetValue(script, explosions);
+                typeof(T).GetField(glowField).SetValue(script, glow);
                 return petal;
             }
-            obstacles.bluePetalPrefab = Petal("Blue", new Color32(43, 196, 237, 255), (p, glow) =>
-            {
-                var script = With<BluePetal>(p);
-                (script.obsCtrl, script.explodeCtrl, script.glowingBlue) = (obstacles, explosions, glow);
-            });
-            obstacles.greenPetalPrefab = Petal("Green", new Color32(57, 213, 90, 255), (p, glow) =>
-            {
-                var script = With<GreenPetal>(p);
-                (script.obsCtrl, script.explodeCtrl, script.glowingGreen) = (obstacles, explosions, glow);
-            });
-            obstacles.redPetalPrefab = Petal("Red", new Color32(246, 70, 70, 255), (p, glow) =>
-            {
-                var script = With<RedPetal>(p);
-                (script.obsCtrl, script.explodeCtrl, script.glowingRed) = (obstacles, explosions, glow);
-            });
-            obstacles.yellowPetalPrefab = Petal("Yellow", new Color32(216, 77, 255, 255), (p, glow) =>
-            {
-                var script = With<YellowPetal>(p);
-                (script.obsCtrl, script.explodeCtrl, script.glowingMagenta) = (obstacles, explosions, glow);
-            });
+            obstacles.bluePetalPrefab = Petal<BluePetal>("Blue", Teal, "glowingBlue");
+            obstacles.greenPetalPrefab = Petal<GreenPetal>("Green", Green, "glowingGreen");
+            obstacles.redPetalPrefab = Petal<RedPetal>("Red", Red, "glowingRed");
+            obstacles.yellowPetalPrefab = Petal<YellowPetal>("Yellow", Magenta, "glowingMagenta");
 
             // The colour line: four colour blocks, 5 high each, stacked below its root.
             GameObject ColorLine(GameObject line)
@@ -242,10 +232,10 @@ namespace Start
                     Look(block, color);
                     typeof(T).GetField("obstacleCtrl").SetValue(With<T>(block), obstacles);
                 }
-                Block<RedBlock>("RedBlock", 2.5f, new Color32(246, 70, 70, 255));
-                Block<BlueBlock>("BlueBlock", -2.5f, new Color32(43, 196, 237, 255));
-                Block<GreenBlock>("GreenBlock", -7.5f, new Color32(57, 213, 90, 255));
-                Block<YellowBlock>("YellowBlock", -12.5f, new Color32(216, 77, 255, 255));
+                Block<RedBlock>("RedBlock", 2.5f, Red);
+                Block<BlueBlock>("BlueBlock", -2.5f, Teal);
+                Block<GreenBlock>("GreenBlock", -7.5f, Green);
+                Block<YellowBlock>("YellowBlock", -12.5f, Magenta);
                 return line;
             }
             obstacles.mainColorLine = master.mainColorLine = ColorLine(Prefab("ColorLine"));
@@ -304,7 +294,7 @@ namespace Start
             (gem.exploScript, gem.gemTextScript, gem.pointsTextMesh) = (explosions, points.GetComponent<GemTextMesh>(), points);
             Box(obstacles.gem, 0.6f, 0.6f, false);
             Still(obstacles.gem);
-            Look(obstacles.gem, new Color32(79, 226, 255, 255));
+            Look(obstacles.gem, GemBlue);
 
             master.spikeCeilFloorGroupOne = SpikeGroup(Prefab("SpikeGroupOne", "SpikeGroupOne"));
             master.spikeCeilFloorGroupTwo = SpikeGroup(Prefab("SpikeGroupTwo", "SpikeGroupTwo"));
@@ -319,8 +309,8 @@ namespace Start
             var store = With<StoreMasterController>(Make("StoreMasterController"));
             Sound(store.gameObject, "NotEnoughGems");
             store.googleAnalytics = analytics;
-            store.redStoreParticleExplosion = StoreParticles("RedStoreParticles", new Color32(246, 70, 70, 255));
-            store.blueStoreParticleExplosion = StoreParticles("BlueStoreParticles", new Color32(43, 196, 237, 255));
+            store.redStoreParticleExplosion = StoreParticles("RedStoreParticles", Red);
+            store.blueStoreParticleExplosion = StoreParticles("BlueStoreParticles", Teal);
             foreach (string key in Characters)
             {
                 typeof(StoreMasterController).GetField(key + "PlayerObj").SetValue(store, players[key]);
