@@ -83,7 +83,7 @@ namespace Start
         static AudioSource Sound(GameObject obj, string clip)
         {
             var source = With<AudioSource>(obj);
-            source.clip = new AudioClip { name = clip };
+            source.clip = Clip(clip);
             return source;
         }
 
