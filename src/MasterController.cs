@@ -169,7 +169,7 @@ public class MasterController : MonoBehaviour
     
         // Once the player passes group one, both groups advance 14.35 units; spawnSpikesActivation
         // makes this happen once until the player passes group two.
-        if(spikeOnePosX != null && playerTwo != null){
+        if(spikeOnePosX != null && playerTwo != null && !playerDied){
             if(playerTwo.transform.position.x >= spikeOnePosX.transform.position.x){
                 if(spawnSpikesActivation== false){
                     

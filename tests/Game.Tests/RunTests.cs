@@ -147,6 +147,9 @@ namespace Game.Tests
             Run("wait 0.5");
             Assert.Equal(cameraX, Camera.main.transform.position.x, 1);
             Assert.True(PlayerObject.transform.position.x > playerX + 1, "the camera no longer follows");
+            int groups = GameObject.FindGameObjectsWithTag("SpikeGroupOne").Length;
+            Run("wait 5");
+            Assert.Equal(groups, GameObject.FindGameObjectsWithTag("SpikeGroupOne").Length);
         }
 
         [Fact]
