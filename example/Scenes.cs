@@ -272,9 +272,6 @@ namespace Start
                     Box(spike, 0.6f, 0.6f, false);
                     Look(spike, Grey);
                 }
-                GameObject zone = Make("CircleSpikesZone", 0, 0, root);
-                Box(zone, 0.5f, 14, true);
-                With<CircleSpikesZone>(zone).obstacleCtrl = obstacles;
                 return root;
             }
             obstacles.circleSpikesTop = CircleSpikes<ClockWiseSpike>("CircleSpikesTop", "Spikes");
@@ -336,7 +333,9 @@ namespace Start
             SpikeGroup(Make("SpikeGroupOne", -0.45f, 1, tag: "SpikeGroupOne"));
             SpikeGroup(Make("SpikeGroupTwo", 7.15f, 1, tag: "SpikeGroupTwo"));
             ColorLine(Make("ColorLine", 9, 4));
-            SpawnZone(Make("SpawnZone", 11, 1.75f));
+            GameObject firstZone = Make("CircleSpikesZone", 11, 1.75f);
+            Box(firstZone, 0.5f, 14, true);
+            With<CircleSpikesZone>(firstZone).obstacleCtrl = obstacles;
 
             // Scene pieces that nothing references, placed behind the player.
             var vertical = With<VerticalPetals>(Make("VerticalPetals"));
@@ -377,10 +376,10 @@ namespace Start
             buttons.leaderBtn = Press("LeaderboardButton", mainMenu, buttons, "showLeaderboard");
             buttons.characterGroup = Ui("CharacterGroup", canvas);
 
-            GameObject storeBtn = buttons.storeBtn = store.storeBtn = Press("StoreButton", canvas, store, "storeActivate");
+            GameObject storeBtn = buttons.storeBtn = store.storeBtn = Press("StoreButton", canvas, store, "storeActivate", active: false);
             With<StoreBtn>(storeBtn);
             Animated(storeBtn, "Animstate", "StoreAwayStationary");
-            GameObject doublerBtn = buttons.gemDoublerBtn = store.gemDoublerBtn = Press("GemDoublerButton", canvas, store, "BuyGemDoubler");
+            GameObject doublerBtn = buttons.gemDoublerBtn = store.gemDoublerBtn = Press("GemDoublerButton", canvas, store, "BuyGemDoubler", active: false);
             var doubler = With<GemDoublerButton>(doublerBtn);
             Animated(doublerBtn, "Animstate", "GemDoublerAwayStationary");
             With<Image>(doublerBtn);

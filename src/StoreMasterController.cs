@@ -3764,6 +3764,12 @@ public class StoreMasterController : MonoBehaviour
         tutorialHitZone.SetActive(true);
         BackButton.tutorialStore = false;
         audSource.Play();
+        // After a death the store closes the way the select methods do, by reloading the scene.
+        if (MasterController.playerDied)
+        {
+            StartCoroutine(storeLoseScreenExit());
+            return;
+        }
         storeTopBanner.SetActive(false);
         originalGemCounter.SetActive(true);
         regularMiddleScore.SetActive(true);

@@ -90,8 +90,8 @@ namespace Game.Tests
             Assert.Equal(21.5f, Named("SpikeGroupTwo(Clone)").transform.position.x, 3);
 
             Fly(2.4f);
-            Assert.Null(Named("SpawnZone"));
-            Assert.Equal(19.5f, GameObject.FindGameObjectWithTag("PetalZone").transform.position.x, 3);
+            Assert.NotNull(Named("CircleSpikesZone"));
+            Assert.Equal(19.5f, GameObject.FindGameObjectsWithTag("PetalZone").Single().transform.position.x, 3);
             float[] heights = All("").Where(o => o.name.Contains("Petal(Clone)")).Select(o => o.transform.position.y).OrderBy(y => y).ToArray();
             Assert.Equal(new[] { -1.38f, -1.37f, 4.61f, 4.62f }, heights);
 
@@ -255,6 +255,7 @@ namespace Game.Tests
                 Score.score = score;
                 obstacles.spawnObstacle(block, 5);
                 var made = All("").Where(o => !before.Contains(o)).ToArray();
+                Assert.InRange(made.Count(o => o.GetComponent<ZoneColliderScript>() != null || o.GetComponent<CircleSpikesZone>() != null), 0, 1);
                 var circles = made.Where(o => o.name.StartsWith("CircleSpikes"));
                 var heights = made.Where(o => o.name.EndsWith("Petal(Clone)")).Select(o => o.transform.position.y).OrderBy(y => y);
                 return string.Join(" ", circles.Select(o => o.name).Concat(made.Where(o => o.name == "Gem(Clone)" || o.name == "ColorLine(Clone)").Select(o => o.name)).Concat(heights.Select(y => y.ToString("0.00"))));

@@ -15,7 +15,10 @@ namespace Game.Tests
         {
             Run("wait 1");
             PlayerPrefs.SetFloat("GemNumber", gems);
-            Run("wait 2", "click StoreMasterController.storeActivate", "wait 0.1");
+            Run("wait 2");
+            Assert.Null(Named("StoreButton"));
+            Assert.Null(Named("GemDoublerButton"));
+            Run("click ButtonMain.startGame", "click StoreMasterController.storeActivate", "wait 0.1");
         }
 
         void Buy(string character) => Run("click StoreMasterController.box" + character, "click ConfirmationMasterController.Confirmation");
@@ -90,6 +93,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClosingTheStoreAfterADeathStartsAFreshRun()
+        {
+            StartRun();
+            WaitForDeath();
+            Run("wait 1.6", "click StoreMasterController.EndScreenStoreEnter", "wait 0.1", "click StoreMasterController.StoreDeactivate", "wait 0.5");
+            Assert.False(MasterController.playerDied);
+            Assert.Null(Named("Store"));
+            Assert.Null(Named("EndScreen"));
+            Assert.NotNull(Named("Instructions"));
+            Assert.Equal(new Vector3(4, 1.5f), PlayerObject.transform.position);
+            Run("click ButtonMain.Clickedtutorial", "wait 0.1");
+            Assert.True(MasterController.gameStartActivation);
+        }
+
+        [Fact]
         public void RejectionClearsEveryPendingConfirmation()
         {
             OpenWithGems(1000);
@@ -140,7 +158,7 @@ namespace Game.Tests
         [Fact]
         public void GemDoublerPurchaseIsDeclinedByTheBillingStandIn()
         {
-            Run("wait 3", "click StoreMasterController.BuyGemDoubler", "wait 0.1");
+            Run("wait 3", "click ButtonMain.startGame", "click StoreMasterController.BuyGemDoubler", "wait 0.1");
             Assert.NotNull(Named("GemDoublerConfirmation"));
             Run("click PurchaseScript.ActivateGemDoubler");
             Assert.Contains("OnPurchaseFailed: FAIL. Product: 'gem_doubler_01', PurchaseFailureReason: PaymentDeclined", Log);
@@ -155,7 +173,7 @@ namespace Game.Tests
         [Fact]
         public void OnlyACompletedPurchaseTurnsTheDoublerOn()
         {
-            Run("wait 3", "click StoreMasterController.BuyGemDoubler", "wait 0.1", "click PurchaseScript.ActivateGemDoubler", "wait 0.1");
+            Run("wait 3", "click ButtonMain.startGame", "click StoreMasterController.BuyGemDoubler", "wait 0.1", "click PurchaseScript.ActivateGemDoubler", "wait 0.1");
             Assert.Equal(0f, PlayerPrefs.GetFloat("ActivateGemDouble"));
 
             var product = new Product(new ProductDefinition("consumable", "gem_doubler_01", ProductType.Consumable));
