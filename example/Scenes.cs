@@ -58,26 +58,23 @@ namespace Start
 
         static T With<T>(GameObject obj) where T : Component, new() => obj.AddComponent<T>();
 
-        static Collider2D Box(GameObject obj, float width, float height, bool trigger)
+        static void Box(GameObject obj, float width, float height, bool trigger)
         {
             var box = With<Collider2D>(obj);
             box.size = new Vector2(width, height);
             box.isTrigger = trigger;
-            return box;
         }
 
-        static Renderer Look(GameObject obj, Color color)
+        static void Look(GameObject obj, Color color)
         {
             var renderer = With<SpriteRenderer>(obj);
             renderer.material.color = color;
-            return renderer;
         }
 
-        static Rigidbody2D Still(GameObject obj)
+        static void Still(GameObject obj)
         {
             var body = With<Rigidbody2D>(obj);
             body.gravityScale = 0;
-            return body;
         }
 
         static AudioSource Sound(GameObject obj, string clip)
@@ -89,21 +86,19 @@ namespace Start
 
         static AudioClip Clip(string name) => new AudioClip { name = name };
 
-        static Animator Animated(GameObject obj, string parameter = null, string state = null)
+        static void Animated(GameObject obj, string parameter = null, string state = null)
         {
             var animator = With<Animator>(obj);
             if (state != null)
             {
                 animator.AddState(parameter, 1, state);
             }
-            return animator;
         }
 
-        static Text Label(GameObject obj, string text)
+        static void Label(GameObject obj, string text)
         {
             var label = With<Text>(obj);
             label.text = text;
-            return label;
         }
 
         static GameObject Ui(string name, GameObject parent, bool active = true, string text = null, float x = 960, float y = 540)
@@ -125,13 +120,21 @@ namespace Start
             return obj;
         }
 
-        static ParticleSystem Particles(GameObject obj, Color color)
+        static GemMasterControl GemCounter(string name, GameObject parent)
+        {
+            GameObject counter = Ui(name, parent, text: "");
+            var control = With<GemMasterControl>(counter);
+            control.text = counter.GetComponent<Text>();
+            Sound(counter, "Gem");
+            return control;
+        }
+
+        static void Particles(GameObject obj, Color color)
         {
             var particles = With<ParticleSystem>(obj);
             particles.startColor = color;
             Look(obj, color);
             With<AutoDestroyParticles>(obj);
-            return particles;
         }
 
         static GameObject Explosion(string name, Color color)
@@ -396,14 +399,7 @@ namespace Start
             GameObject corner = buttons.highScoreCorner = master.highScorecorner = Ui("HighScoreCorner", canvas, false, "");
             With<HighScoreCorner>(corner).highScoreScript = highScoreScript;
 
-            GameObject GemCounter(string name, GameObject parent, bool active)
-            {
-                GameObject counter = Ui(name, parent, active, "");
-                With<GemMasterControl>(counter).text = counter.GetComponent<Text>();
-                Sound(counter, "Gem");
-                return counter;
-            }
-            GameObject gemCounter = store.originalGemCounter = GemCounter("GemCounter", canvas, true);
+            GameObject gemCounter = store.originalGemCounter = GemCounter("GemCounter", canvas).gameObject;
 
             GameObject instructions = buttons.instructionsScreen = store.tutorialObj = store.tutorialScreen = Ui("Instructions", canvas, false, "TAP TO FLY - TOUCH ONLY YOUR COLOUR");
             With<Instructions>(instructions);
@@ -515,10 +511,7 @@ namespace Start
             }
 
             GameObject banner = store.storeTopBanner = Ui("StoreTopBanner", canvas, false);
-            GameObject counter = Ui("StoreGemCounter", banner, text: "");
-            store.gemCounter = With<GemMasterControl>(counter);
-            store.gemCounter.text = counter.GetComponent<Text>();
-            Sound(counter, "Gem");
+            store.gemCounter = GemCounter("StoreGemCounter", banner);
             store.storeTopText = Ui("StoreTopText", canvas, false, "STORE");
 
             GameObject notEnough = store.purchaseGemsBox = Ui("PurchaseGemsBox", canvas, false, "NOT ENOUGH GEMS");

@@ -37,10 +37,7 @@ namespace UnityEngine
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<GameObject> objects = new List<GameObject>();
-        static Dictionary<string, List<GameObject>> tagged = new Dictionary<string, List<GameObject>>();
         static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-        static List<Collider2D> colliders = new List<Collider2D>();
-        static List<Rigidbody2D> bodies = new List<Rigidbody2D>();
         static List<Routine> routines = new List<Routine>();
         static List<(Object target, double due)> doomed = new List<(Object, double)>();
         static HashSet<(Collider2D, Collider2D)> contacts = NewContacts();
@@ -149,35 +146,10 @@ namespace UnityEngine
 
         internal static void LoadScene(string name) => LoadScene(scenes.FindIndex(s => s.name == name));
 
-        internal static void Register(GameObject obj)
-        {
-            objects.Add(obj);
-            Tagged(obj.tag).Add(obj);
-        }
-
-        // The objects of each tag, in creation order.
-        internal static List<GameObject> Tagged(string tag)
-        {
-            if (!tagged.TryGetValue(tag, out List<GameObject> list))
-            {
-                tagged[tag] = list = new List<GameObject>();
-            }
-            return list;
-        }
-
-        internal static void Retag(GameObject obj, string oldTag, string newTag)
-        {
-            if (Tagged(oldTag).Remove(obj))
-            {
-                List<GameObject> list = Tagged(newTag);
-                int at = list.FindLastIndex(o => o.id < obj.id) + 1;
-                list.Insert(at, obj);
-            }
-        }
+        internal static void Register(GameObject obj) => objects.Add(obj);
 
         internal static void Added(Component component)
         {
-            Track(component);
             if (component is MonoBehaviour script)
             {
                 if (scripts.Count > 0 && scripts[scripts.Count - 1].gameObject.id > script.gameObject.id)
@@ -189,18 +161,6 @@ namespace UnityEngine
             if (!building && component.gameObject.activeInHierarchy)
             {
                 Enable(component);
-            }
-        }
-
-        static void Track(Component component)
-        {
-            if (component is Collider2D collider)
-            {
-                colliders.Add(collider);
-            }
-            else if (component is Rigidbody2D body)
-            {
-                bodies.Add(body);
             }
         }
 
@@ -336,7 +296,6 @@ namespace UnityEngine
                 Component made = component.CopyFor(copy);
                 map[component] = made;
                 copy.components.Add(made);
-                Track(made);
                 if (made is MonoBehaviour script)
                 {
                     scripts.Add(script);
@@ -427,12 +386,6 @@ namespace UnityEngine
             {
                 objects.RemoveAll(o => o.destroyed);
                 scripts.RemoveAll(s => s.destroyed);
-                colliders.RemoveAll(c => c.destroyed);
-                bodies.RemoveAll(b => b.destroyed);
-                foreach (List<GameObject> list in tagged.Values)
-                {
-                    list.RemoveAll(o => o.destroyed);
-                }
             }
             if (pendingScene >= 0)
             {
@@ -462,10 +415,7 @@ namespace UnityEngine
         static void Clear()
         {
             objects = new List<GameObject>();
-            tagged = new Dictionary<string, List<GameObject>>();
             scripts = new List<MonoBehaviour>();
-            colliders = new List<Collider2D>();
-            bodies = new List<Rigidbody2D>();
             routines = new List<Routine>();
             doomed = new List<(Object, double)>();
             contacts = NewContacts();
@@ -540,12 +490,14 @@ namespace UnityEngine
         // began or ended in this step.
         static void Physics()
         {
-            foreach (Rigidbody2D body in bodies.Where(b => b.gameObject.activeInHierarchy && (b.gravityScale != 0 || b.velocity.magnitude > 0)).ToArray())
+            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToArray();
+            var bodies = live.OfType<Rigidbody2D>().ToArray();
+            foreach (Rigidbody2D body in bodies.Where(b => b.gravityScale != 0 || b.velocity.magnitude > 0))
             {
                 body.velocity += new Vector2(0, -9.81f * body.gravityScale * FixedStep);
                 body.transform.position += (Vector3)(body.velocity * FixedStep);
             }
-            var active = colliders.Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
+            var active = live.OfType<Collider2D>().Where(c => c.enabled).ToArray();
             var centres = active.Select(c => c.transform.position).ToArray();
             var withBody = new HashSet<GameObject>(bodies.Select(b => b.gameObject), ReferenceEqualityComparer.Instance);
             var moving = active.Select(c => withBody.Contains(c.gameObject)).ToArray();

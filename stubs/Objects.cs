@@ -67,19 +67,9 @@ namespace UnityEngine
         bool active = true;
         internal bool prefab;
 
-        string tagName = "Untagged";
-
         public Transform transform { get; }
 
-        public string tag
-        {
-            get => tagName;
-            set
-            {
-                Engine.Retag(this, tagName, value);
-                tagName = value;
-            }
-        }
+        public string tag { get; set; } = "Untagged";
         public GameObject gameObject => this;
 
         public GameObject(string name) : this(name, true)
@@ -128,9 +118,9 @@ namespace UnityEngine
             return component;
         }
 
-        public static GameObject FindGameObjectWithTag(string tag) => Engine.Tagged(tag).FirstOrDefault(o => o.activeInHierarchy);
+        public static GameObject FindGameObjectWithTag(string tag) => Engine.SceneObjects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Tagged(tag).Where(o => o.activeInHierarchy).ToArray();
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
     }
 
     public class Component : Object
