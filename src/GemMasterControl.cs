@@ -69,8 +69,7 @@ public class GemMasterControl : MonoBehaviour {
     void OnDisable()
     {
 
-        // Saves gemDisplay, the gemCount from the last Update, rather than gemCount itself.
-        PlayerPrefs.SetFloat(gemCountKey, gemDisplay);
+        PlayerPrefs.SetFloat(gemCountKey, gemCount);
         PlayerPrefs.Save();
 
     }

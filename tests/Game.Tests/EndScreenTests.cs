@@ -53,6 +53,11 @@ namespace Game.Tests
             Assert.Null(Named("FreeGift"));
             Assert.Equal(amount, PlayerPrefs.GetFloat("GemNumber"));
             Assert.Equal(amount.ToString(), Named("GemCounter").GetComponent<Text>().text);
+
+            // Quitting right after a replay, before the new counter's first frame, keeps the total.
+            Run("click ButtonMain.playAgain");
+            Restart();
+            Assert.Equal(amount, PlayerPrefs.GetFloat("GemNumber"));
         }
 
         [Fact]
