@@ -33,8 +33,8 @@ public class NextRewardText : MonoBehaviour {
 		// and shows "1 HOUR".
 		long timeRemainingadded = EndScreenController.timeRemaining + 1;
 
-		// Integer division rounds down, so 119 minutes shows "1 HOURS".
-		long convertedToHours = timeRemainingadded / 60;
+		// Rounded up to whole hours as well, so 90 minutes shows "2 HOURS".
+		long convertedToHours = (timeRemainingadded + 59) / 60;
 
 		if (timeRemainingadded < 60)
 		{
