@@ -26,9 +26,12 @@ public class CamShake : MonoBehaviour {
 
 	void Update()
 	{
-		// The position is read fresh each frame, so each offset builds on the last and the camera
-		// drifts instead of springing back.
-		originalPos = camTransform.localPosition;
+		// The rest position is read only while idle (the else below sets 0), so the camera springs
+		// back to it after a shake.
+		if (shakeDuration == 0)
+		{
+			originalPos = camTransform.localPosition;
+		}
 		if (shakeCamActivation) {
 			// Setting the static flag restarts a 0.3 s shake, scaled by decreaseFactor; if the
 			// flag is set again, the full time starts over.

@@ -54,6 +54,11 @@ public class GemMasterControl : MonoBehaviour {
             gemIncreaser = Mathf.Floor(Mathf.Lerp(gemIncreaser, gemCount, lerpedNum));
         }
 
+        else
+        {
+            timer = 0;
+        }
+
 
         text.text = "" + gemIncreaser;
         if (gemSound == true)

@@ -33,6 +33,7 @@ public class PetalChangingColorTut : MonoBehaviour {
 	void OnDisable()
 	{
 		storeActivation = false;
+		StopAllCoroutines ();
 	}
 
 	/// <summary>

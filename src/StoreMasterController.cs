@@ -1294,7 +1294,7 @@ public class StoreMasterController : MonoBehaviour
 
     public void boxHusky()
     {
-        googleAnalytics.LogEvent("WantToBuy", "Huskyr", "Husky", 1);
+        googleAnalytics.LogEvent("WantToBuy", "Husky", "Husky", 1);
 
         SoundController.exitSoundActivate = true;
         BackButton.confirmationBox = true;
@@ -1312,7 +1312,7 @@ public class StoreMasterController : MonoBehaviour
             charactersBought++;
             PlayerPrefs.SetFloat("charBought", charactersBought);
 
-            googleAnalytics.LogEvent("StoreBOught", "Huskyr", "Husky", 1);
+            googleAnalytics.LogEvent("StoreBought", "Husky", "Husky", 1);
 
             //Activate sound
             SoundController.characterBuyActivate = true;

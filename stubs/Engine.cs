@@ -215,9 +215,11 @@ namespace UnityEngine
             }
         }
 
+        internal static void StopRoutines(Component owner) => routines.ForEach(r => r.over |= ReferenceEquals(r.owner, owner));
+
         static void Disable(Component component)
         {
-            routines.ForEach(r => r.over |= ReferenceEquals(r.owner, component));
+            StopRoutines(component);
             if (component is MonoBehaviour script && script.live)
             {
                 script.live = false;

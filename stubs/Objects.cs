@@ -180,6 +180,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        public void StopAllCoroutines() => Engine.StopRoutines(this);
+
         public static void print(object message) => Debug.Log(message);
     }
 
