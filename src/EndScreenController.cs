@@ -62,16 +62,16 @@ public class EndScreenController : MonoBehaviour {
 
 		if (PlayerPrefs.GetFloat ("firstActivation") == 0) {
 			ticks = System.DateTime.Now.Ticks;
-			// Ticks are 100 ns units, so dividing by 10,000,000 gives whole seconds; with no saved
-			// time the gift is due at once.
-			ticksConverted = futurePrizeTicks = ticks * (long)1 / 10000000;
+			// Dividing by the ticks per second gives whole seconds; with no saved time the gift is
+			// due at once.
+			ticksConverted = futurePrizeTicks = ticks / System.TimeSpan.TicksPerSecond;
 		} else if (PlayerPrefs.GetFloat ("firstActivation") == 1) {
 
 			newFuturePrizeString = PlayerPrefs.GetString ("FuturePrizeTicks", "0");
 			futurePrizeTicks = long.Parse (newFuturePrizeString);
 		}
 
-		long curTicks = System.DateTime.Now.Ticks * (long)1 / 10000000;
+		long curTicks = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
 
 		if (curTicks >= futurePrizeTicks) {
 			freeGiftLineAppear = true;
@@ -194,7 +194,7 @@ public class EndScreenController : MonoBehaviour {
 
 
 
-		ticksConverted = System.DateTime.Now.Ticks * (long)1 / 10000000;
+		ticksConverted = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
 		//first gift activation
 
 		if (PlayerPrefs.GetFloat ("FirstGiftActivation") == 0) {
@@ -289,7 +289,7 @@ public class EndScreenController : MonoBehaviour {
 
 	public void collectGift(){
 		freeGiftAnimation.SetActive (false);
-		GemMasterControl.gemCount = GemMasterControl.gemCount + (float)FreeGiftText.freeGiftAmount;
+		GemMasterControl.gemCount = GemMasterControl.gemCount + FreeGiftText.freeGiftAmount;
 		PlayerPrefs.SetFloat ("GemNumber", GemMasterControl.gemCount);
 		SoundController.highPopActivate = true;
 

@@ -46,8 +46,7 @@ public class HighScore : MonoBehaviour
         {
             if (Score.score > highScore)
             {
-                // Writes the key as a literal string, which must stay equal to highScoreKey.
-                PlayerPrefs.SetFloat("HighScore", Score.score);
+                PlayerPrefs.SetFloat(highScoreKey, Score.score);
             }
             saveHighScore = true;
         }
