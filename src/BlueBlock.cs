@@ -22,7 +22,6 @@ public class BlueBlock : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
 		player = GameObject.FindGameObjectWithTag ("Player");
-		Color lightBlue = new Color32 (28, 133, 255, 255);
 		Color lightTeal = new Color32 (43, 196, 237, 255);
 		//collosion with player
 		if (other.gameObject.tag == "Player" && MasterController.colorLineActivated == false && MasterController.BlueOn == false && MasterController.playerDied == false) {

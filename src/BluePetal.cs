@@ -19,7 +19,6 @@ public class BluePetal : MonoBehaviour
 		rb2d = GetComponent<Rigidbody2D>();
 		anim = GetComponent<Animator>();
 
-		Color32 blueScreen = new Color32 (28, 133, 255, 255);
 		Color32 blueFore = new Color32 (43, 196, 237, 255);
 
 		if(StoreMasterController.piggyPlayer){

@@ -82,8 +82,6 @@ public class CameraBehavior : MonoBehaviour {
 
 		gemGroup = GameObject.FindGameObjectsWithTag ("Gem");
 
-		GameObject playerObject = GameObject.FindGameObjectWithTag ("Player");
-
 		//Obstacle Destroyer
 
 		foreach (GameObject gem in gemGroup) {

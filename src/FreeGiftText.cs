@@ -30,22 +30,22 @@ public class FreeGiftText : MonoBehaviour {
 
 			if (randomAmount == 1)
 			{
-				text.text = string.Empty + 120;
+				text.text = "" + 120;
 				freeGiftAmount = 120;
 			} 
 			else if (randomAmount == 2)
 			{
-				text.text = string.Empty + 150;
+				text.text = "" + 150;
 				freeGiftAmount = 150;
 			}
 			else if (randomAmount == 3)
 			{
-				text.text = string.Empty + 180;
+				text.text = "" + 180;
 				freeGiftAmount = 180;
 			}
 			else if (randomAmount == 4)
 			{
-				text.text = string.Empty + 200;
+				text.text = "" + 200;
 				freeGiftAmount = 200;
 			}
 

@@ -34,9 +34,6 @@ public class GemMasterControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update()
     {
-        // tmp is read but not used.
-        float tmp = PlayerPrefs.GetFloat(gemCountKey, gemCount);//(for cold start would be '0' should be 'gemCount')
-
         if (gemIncreaser < gemCount)
         {
             timer += Time.deltaTime;

@@ -22,7 +22,6 @@ public class GreenBlock : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
 		player = GameObject.FindGameObjectWithTag ("Player");
-		Color darkGreen = new Color32 (53, 167, 32, 255);
 		Color lightGreen = new Color32 (57, 213, 90, 255);
 		//collosion with player
 		if (other.gameObject.tag == "Player" && MasterController.colorLineActivated == false && MasterController.GreenOn == false && MasterController.playerDied == false) {

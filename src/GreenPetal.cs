@@ -19,7 +19,6 @@ public class GreenPetal : MonoBehaviour
 		anim = GetComponent<Animator>();
 	    rb2d = GetComponent<Rigidbody2D>();
 
-		Color32 greenScreen = new Color32 (53, 167, 32, 255);
 		Color32 greenFore = new Color32 (57, 213, 90, 255);
 
 		if(StoreMasterController.piggyPlayer){

@@ -15,7 +15,7 @@ public class HighScoreBoxText : MonoBehaviour {
 	void Update () 
 	{
 		// Rewritten every frame so the box always follows the live score.
-		text.text = string.Empty + Score.score + string.Empty;
+		text.text = "" + Score.score;
 
 	}
 }

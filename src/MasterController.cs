@@ -98,7 +98,6 @@ public class MasterController : MonoBehaviour
         if(Score.score%3 == 0){
             if(gemSpawnActivation== false){
                 gemCounter = 0;
-                GameObject playerObj = GameObject.FindGameObjectWithTag("Player");
                 gemSpawnActivation = true;
             }
         }
@@ -132,7 +131,6 @@ public class MasterController : MonoBehaviour
         // once.
         if(YellowOn == true && playerDied == true ){
             StartCoroutine(buttonAppear());
-            Color color = new Color32(255,255,153,255);
             YellowOn = false;
             colorLineActivated = false;
         }else if(RedOn == true && playerDied == true){
@@ -163,14 +161,13 @@ public class MasterController : MonoBehaviour
             SoundController.playerDieActivate = true;
         }
 
-        GameObject playerTwo = GameObject.FindGameObjectWithTag("Player");
         spikeOnePosX = GameObject.FindGameObjectWithTag("SpikeGroupOne");
         spiketwoPosX = GameObject.FindGameObjectWithTag("SpikeGroupTwo");
     
         // Once the player passes group one, both groups advance 14.35 units; spawnSpikesActivation
         // makes this happen once until the player passes group two.
-        if(spikeOnePosX != null && playerTwo != null && !playerDied){
-            if(playerTwo.transform.position.x >= spikeOnePosX.transform.position.x){
+        if(spikeOnePosX != null && player != null && !playerDied){
+            if(player.transform.position.x >= spikeOnePosX.transform.position.x){
                 if(spawnSpikesActivation== false){
                     
                     // First spawn: X goes from -0.45 to 13.9 and the second group from 7.15 to
@@ -185,8 +182,8 @@ public class MasterController : MonoBehaviour
                 }
             }
         }
-        if(spiketwoPosX != null && playerTwo != null){
-            if(playerTwo.transform.position.x > spiketwoPosX.transform.position.x){
+        if(spiketwoPosX != null && player != null){
+            if(player.transform.position.x > spiketwoPosX.transform.position.x){
                 if(spawnSpikesActivation==true){
                     spawnSpikesActivation = false;
                 }

@@ -28,7 +28,6 @@ public class MegaFlower : MonoBehaviour
 		// Checked in order blue, green, red, yellow; the first flag set wins, and with none set
 		// the colour stays as it is.
 		if(MasterController.BlueOn){
-			Color32 blueScreen = new Color32 (28, 133, 255, 255);
 			Color32 blueFore = new Color32 (43, 196, 237, 255);
 
 			if(StoreMasterController.piggyPlayer){
@@ -42,7 +41,6 @@ public class MegaFlower : MonoBehaviour
 			}
 		}
 		else if(MasterController.GreenOn){
-			Color32 greenScreen = new Color32 (53, 167, 32, 255);
 			Color32 greenFore = new Color32 (57, 213, 90, 255);
 
 			if(StoreMasterController.piggyPlayer){
@@ -56,7 +54,6 @@ public class MegaFlower : MonoBehaviour
 			}
 		}
 		else if(MasterController.RedOn){
-			Color32 redScreen = new Color32 (221, 59, 59, 255);
 			Color32 redFore = new Color32 (246, 70, 70, 255);
 
 			if(StoreMasterController.piggyPlayer){
@@ -70,7 +67,6 @@ public class MegaFlower : MonoBehaviour
 			}
 		}
 		else if(MasterController.YellowOn){
-			Color32 purpleScreen = new Color32 (161, 60, 148, 255);
 			Color32 purpleFore = new Color32 (216, 77, 255, 255);
 
 			if(StoreMasterController.piggyPlayer){

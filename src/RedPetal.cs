@@ -18,7 +18,6 @@ public class RedPetal : MonoBehaviour
 		anim = GetComponent<Animator>();
 	    rb2d = GetComponent<Rigidbody2D>();
 
-		Color32 redScreen = new Color32 (221, 59, 59, 255);
 		Color32 redFore = new Color32 (246, 70, 70, 255);
 
 		if(StoreMasterController.piggyPlayer){

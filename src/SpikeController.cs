@@ -19,7 +19,7 @@ public class SpikeController : MonoBehaviour
 		{
 			spikesXPos += 7.5f;
 
-			var instPrefab = Instantiate(spikesGroup, new Vector2(transform.position.x + spikesXPos, transform.position.y), Quaternion.identity) as GameObject;//instantiates the spike group ahead of this object
+			Instantiate(spikesGroup, new Vector2(transform.position.x + spikesXPos, transform.position.y), Quaternion.identity);//instantiates the spike group ahead of this object
 
 		}//end if
 

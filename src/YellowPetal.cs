@@ -18,7 +18,6 @@ public class YellowPetal : MonoBehaviour
 		anim = GetComponent<Animator>();
 	    rb2d = GetComponent<Rigidbody2D>();
 
-		Color32 purpleScreen = new Color32 (161, 60, 148, 255);
 		Color32 purpleFore = new Color32 (216, 77, 255, 255);
 
 		if(StoreMasterController.piggyPlayer){
