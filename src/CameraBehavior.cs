@@ -23,7 +23,7 @@ public class CameraBehavior : MonoBehaviour {
 	float offSetX;
 
 	GameObject spikesGroup;
-	GameObject[] petalsx;
+	GameObject[] diagonalPetals;
 	GameObject[] circleSpikes;
 	GameObject[] snakePetals;
 	GameObject[] oppDiag;
@@ -40,8 +40,8 @@ public class CameraBehavior : MonoBehaviour {
 	}
 
 	public void RestartCamera(){
-		GameObject player2 = GameObject.FindGameObjectWithTag ("Player");
-		if (player2 == null) {
+		GameObject playerObj = GameObject.FindGameObjectWithTag ("Player");
+		if (playerObj == null) {
 			print ("You have no player!");
 		}
 
@@ -71,7 +71,7 @@ public class CameraBehavior : MonoBehaviour {
 
 		spikesGroup = GameObject.FindGameObjectWithTag ("SpikeDestroyer");
 		GameObject petal = GameObject.FindGameObjectWithTag ("Petal");
-		petalsx = GameObject.FindGameObjectsWithTag ("DiagonalPetal");
+		diagonalPetals = GameObject.FindGameObjectsWithTag ("DiagonalPetal");
 		circleSpikes = GameObject.FindGameObjectsWithTag ("Spikes");
 		botSpikes = GameObject.FindGameObjectsWithTag ("BotSpike");
 		snakePetals = GameObject.FindGameObjectsWithTag ("SnakePetal");
@@ -114,9 +114,9 @@ public class CameraBehavior : MonoBehaviour {
 		}
 
 			
-		foreach (GameObject petalx in petalsx) {
-			if (petalx.transform.position.x + 4.2f < this.transform.position.x) {
-				Destroy (petalx.gameObject);
+		foreach (GameObject diagonalPetal in diagonalPetals) {
+			if (diagonalPetal.transform.position.x + 4.2f < this.transform.position.x) {
+				Destroy (diagonalPetal.gameObject);
 			}
 		}
 

@@ -12,7 +12,7 @@ public class ConfirmationMasterController : MonoBehaviour
 	public static bool owlConfirm;
 	public static bool mrRobotConfirm;
 	public static bool NinjaConfirm;
-	public static bool foXConfirm;
+	public static bool foxConfirm;
 	public static bool pandaConfirm;
 	public static bool hippoConfirm;
 	public static bool polarBearConfirm;
@@ -54,7 +54,7 @@ public class ConfirmationMasterController : MonoBehaviour
 		owlConfirm = false;
 		mrRobotConfirm = false;
 		NinjaConfirm = false;
-		foXConfirm = false;
+		foxConfirm = false;
 		hippoConfirm = false;
 		pandaConfirm = false;
 		polarBearConfirm = false;
@@ -120,11 +120,11 @@ public class ConfirmationMasterController : MonoBehaviour
 			storeCtrl.buyNinja ();
 			NinjaConfirm = false;
 		}//end if
-		else if (foXConfirm == true) 
+		else if (foxConfirm == true) 
 		{
 			gemCounter.text.color = Color.black;
 			storeCtrl.buyFox ();
-			foXConfirm = false;
+			foxConfirm = false;
 		}//end if
 		else if (pandaConfirm == true) 
 		{

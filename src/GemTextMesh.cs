@@ -6,10 +6,10 @@ using UnityEngine;
 /// </summary>
 public class GemTextMesh : MonoBehaviour {
 
-    TextMesh textMesh2;
+    TextMesh textMesh;
 	// Use this for initialization
 	void Start () {
-        textMesh2 = GetComponent<TextMesh>();
+        textMesh = GetComponent<TextMesh>();
 	}
 	
 	// Update is called once per frame
@@ -20,12 +20,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+2";
+                textMesh.text = "+2";
             }
 
             else
             {
-                textMesh2.text = "+1";
+                textMesh.text = "+1";
             }
 
             
@@ -35,12 +35,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+4";
+                textMesh.text = "+4";
             }
 
             else
             {
-                textMesh2.text = "+2";
+                textMesh.text = "+2";
             }
         }
 
@@ -48,12 +48,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+6";
+                textMesh.text = "+6";
             }
 
             else
             {
-                textMesh2.text = "+3";
+                textMesh.text = "+3";
             }
         }
 
@@ -61,12 +61,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+8";
+                textMesh.text = "+8";
             }
 
             else
             {
-                textMesh2.text = "+4";
+                textMesh.text = "+4";
             }
         }
 
@@ -74,12 +74,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+10";
+                textMesh.text = "+10";
             }
 
             else
             {
-                textMesh2.text = "+5";
+                textMesh.text = "+5";
             }
         }
 
@@ -87,12 +87,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+12";
+                textMesh.text = "+12";
             }
 
             else
             {
-                textMesh2.text = "+6";
+                textMesh.text = "+6";
             }
         }
 
@@ -100,12 +100,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+14";
+                textMesh.text = "+14";
             }
 
             else
             {
-                textMesh2.text = "+7";
+                textMesh.text = "+7";
             }
         }
 
@@ -113,12 +113,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+16";
+                textMesh.text = "+16";
             }
 
             else
             {
-                textMesh2.text = "+8";
+                textMesh.text = "+8";
             }
         }
 
@@ -126,12 +126,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+18";
+                textMesh.text = "+18";
             }
 
             else
             {
-                textMesh2.text = "+9";
+                textMesh.text = "+9";
             }
         }
 
@@ -139,12 +139,12 @@ public class GemTextMesh : MonoBehaviour {
         {
             if (PlayerPrefs.GetFloat("ActivateGemDouble") == 1)
             {
-                textMesh2.text = "+20";
+                textMesh.text = "+20";
             }
 
             else
             {
-                textMesh2.text = "+10";
+                textMesh.text = "+10";
             }
         }
 	}

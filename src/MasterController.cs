@@ -31,13 +31,13 @@ public class MasterController : MonoBehaviour
     private AudioSource audSource;
     public static bool petalTouched;
 
-    private float spikeSpawnPosX;
-    private float spikeSpawnPosY;
+    private float spikeOneSpawnPosX;
+    private float spikeTwoSpawnPosX;
     public GameObject spikeCeilFloorGroupOne;
     public GameObject spikeCeilFloorGroupTwo;
     private bool spawnSpikesActivation;
-    private GameObject spikeOnePosX;
-    private GameObject spiketwoPosX;
+    private GameObject spikeGroupOne;
+    private GameObject spikeGroupTwo;
 
     [Space(7)]
     private bool gemSpawnActivation;
@@ -74,8 +74,8 @@ public class MasterController : MonoBehaviour
         gemSpawnActivation = true;
         gemCounter = 5;
         
-        spikeSpawnPosX = -0.45f;
-        spikeSpawnPosY = 7.15f;
+        spikeOneSpawnPosX = -0.45f;
+        spikeTwoSpawnPosX = 7.15f;
         
         // A stored 0 means sound on; any other value mutes everything through the global listener
         // volume.
@@ -161,29 +161,29 @@ public class MasterController : MonoBehaviour
             SoundController.playerDieActivate = true;
         }
 
-        spikeOnePosX = GameObject.FindGameObjectWithTag("SpikeGroupOne");
-        spiketwoPosX = GameObject.FindGameObjectWithTag("SpikeGroupTwo");
+        spikeGroupOne = GameObject.FindGameObjectWithTag("SpikeGroupOne");
+        spikeGroupTwo = GameObject.FindGameObjectWithTag("SpikeGroupTwo");
     
         // Once the player passes group one, both groups advance 14.35 units; spawnSpikesActivation
         // makes this happen once until the player passes group two.
-        if(spikeOnePosX != null && player != null && !playerDied){
-            if(player.transform.position.x >= spikeOnePosX.transform.position.x){
+        if(spikeGroupOne != null && player != null && !playerDied){
+            if(player.transform.position.x >= spikeGroupOne.transform.position.x){
                 if(spawnSpikesActivation== false){
                     
                     // First spawn: X goes from -0.45 to 13.9 and the second group from 7.15 to
                     // 21.5, keeping the groups 7.6 apart.
-                    spikeSpawnPosX += 14.35f;
-                    spikeSpawnPosY += 14.35f;
+                    spikeOneSpawnPosX += 14.35f;
+                    spikeTwoSpawnPosX += 14.35f;
 
-                    Instantiate(spikeCeilFloorGroupOne, new Vector2(spikeSpawnPosX, 1), Quaternion.identity);
-                    Instantiate(spikeCeilFloorGroupTwo, new Vector2(spikeSpawnPosY, 1), Quaternion.identity);
+                    Instantiate(spikeCeilFloorGroupOne, new Vector2(spikeOneSpawnPosX, 1), Quaternion.identity);
+                    Instantiate(spikeCeilFloorGroupTwo, new Vector2(spikeTwoSpawnPosX, 1), Quaternion.identity);
 
                     spawnSpikesActivation = true;
                 }
             }
         }
-        if(spiketwoPosX != null && player != null){
-            if(player.transform.position.x > spiketwoPosX.transform.position.x){
+        if(spikeGroupTwo != null && player != null){
+            if(player.transform.position.x > spikeGroupTwo.transform.position.x){
                 if(spawnSpikesActivation==true){
                     spawnSpikesActivation = false;
                 }

@@ -38,7 +38,7 @@ public class ObstacleMasterController : MonoBehaviour
 
 
     //VARIABLE ARRAYS
-    private GameObject[] petalsx;
+    private GameObject[] diagonalPetals;
     private GameObject[] oppositePetals;
     private GameObject[] snakeGroup;
 
@@ -201,9 +201,9 @@ public class ObstacleMasterController : MonoBehaviour
         //FIRST GEM SPAWN
         if (Score.score <= 5 && firstGemSpawn == false && Score.score == 3)
         {
-            GameObject playerG = GameObject.FindGameObjectWithTag("Player");
+            GameObject player = GameObject.FindGameObjectWithTag("Player");
             // The gem is placed 11.2 units ahead of the player, at a height between -1.25 and 2.2.
-            Instantiate(gem, new Vector2(playerG.transform.position.x + 11.2f,
+            Instantiate(gem, new Vector2(player.transform.position.x + 11.2f,
                                             Random.Range(-1.25f, 2.2f)), Quaternion.identity);
             firstGemSpawn = true;
         }
@@ -396,11 +396,11 @@ public class ObstacleMasterController : MonoBehaviour
                 // The tag search also returns earlier groups still in the scene with this tag.
                 // Petals already behind the player are retagged "Petal" so later searches stop
                 // picking them up. Unlike the other patterns, this check has no 2-unit margin.
-                petalsx = GameObject.FindGameObjectsWithTag("OppositeDiag");
-                GameObject playerP = GameObject.FindGameObjectWithTag("Player");
-                foreach (GameObject petal in petalsx)
+                diagonalPetals = GameObject.FindGameObjectsWithTag("OppositeDiag");
+                GameObject player = GameObject.FindGameObjectWithTag("Player");
+                foreach (GameObject petal in diagonalPetals)
                 {
-                    if (petal.transform.position.x < playerP.transform.position.x)
+                    if (petal.transform.position.x < player.transform.position.x)
                     {
                         petal.gameObject.tag = "Petal";
                     }
@@ -650,13 +650,13 @@ public class ObstacleMasterController : MonoBehaviour
                             //LINE 1
                             Instantiate(spawnZone, new Vector2(blockPos.position.x + zoneMinDistance,
                                             0f), Quaternion.identity);
-                            GameObject players = GameObject.FindGameObjectWithTag("Player");
+                            GameObject player = GameObject.FindGameObjectWithTag("Player");
                             foreach (GameObject snake in snakeGroup)
                             {
                                 // Only petals more than 2 units behind the player are retagged.
                                 // This leaves older groups out of this search while the current
                                 // group is still being placed.
-                                if (snake.transform.position.x + 2f < players.transform.position.x)
+                                if (snake.transform.position.x + 2f < player.transform.position.x)
                                 {
                                     snake.gameObject.tag = "Petal";
                                 }
@@ -762,12 +762,12 @@ public class ObstacleMasterController : MonoBehaviour
 
 
 
-                            petalsx = GameObject.FindGameObjectsWithTag("DiagonalPetal");
-                            GameObject playerD = GameObject.FindGameObjectWithTag("Player");
-                            foreach (GameObject petal in petalsx)
+                            diagonalPetals = GameObject.FindGameObjectsWithTag("DiagonalPetal");
+                            GameObject player = GameObject.FindGameObjectWithTag("Player");
+                            foreach (GameObject petal in diagonalPetals)
                             {
 
-                                if (petal.transform.position.x + 2f < playerD.transform.position.x)
+                                if (petal.transform.position.x + 2f < player.transform.position.x)
                                 {
                                     petal.gameObject.tag = "Petal";
                                 }
@@ -866,10 +866,10 @@ public class ObstacleMasterController : MonoBehaviour
 
 
                             oppositePetals = GameObject.FindGameObjectsWithTag("OppositeDiag");
-                            GameObject players = GameObject.FindGameObjectWithTag("Player");
+                            GameObject player = GameObject.FindGameObjectWithTag("Player");
                             foreach (GameObject opp in oppositePetals)
                             {
-                                if (opp.transform.position.x + 2f < players.transform.position.x)
+                                if (opp.transform.position.x + 2f < player.transform.position.x)
                                 {
                                     opp.gameObject.tag = "Petal";
                                 }

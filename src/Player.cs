@@ -30,8 +30,8 @@ public class Player : MonoBehaviour
     [Header("Block Faces")]
     float timeSlerp = 0.3f;
     float angularChange = 25f;
-    Quaternion _startPosition;
-    Quaternion _endPosition;
+    Quaternion _startRotation;
+    Quaternion _endRotation;
     Vector3 _tmpEuler;
     float _timeStartSlerping;
 
@@ -177,11 +177,11 @@ public class Player : MonoBehaviour
             if (_isSlerping)
             {
 
-                float angle = Time.time - _timeStartSlerping;
+                float timeSinceStarted = Time.time - _timeStartSlerping;
                 // This runs from 0 to 1 over timeSlerp seconds. With timeSlerp at 0.3, a tap 0.15
                 // s ago gives 0.5, halfway through the 25 degree tilt.
-                float lerpedUnit = angle / timeSlerp;
-                transform.rotation = Quaternion.Slerp(_startPosition, _endPosition, lerpedUnit);
+                float lerpedUnit = timeSinceStarted / timeSlerp;
+                transform.rotation = Quaternion.Slerp(_startRotation, _endRotation, lerpedUnit);
 
                 if (lerpedUnit >= 1f)
                 {
@@ -407,10 +407,10 @@ public class Player : MonoBehaviour
     {
         _isSlerping = true;
         _timeStartSlerping = Time.time;
-        _startPosition = transform.rotation;
-        _tmpEuler = new Vector3(_startPosition.eulerAngles.x, _startPosition.eulerAngles.y,
-          _startPosition.eulerAngles.z - angularChange);
-        _endPosition = Quaternion.Euler(_tmpEuler);
+        _startRotation = transform.rotation;
+        _tmpEuler = new Vector3(_startRotation.eulerAngles.x, _startRotation.eulerAngles.y,
+          _startRotation.eulerAngles.z - angularChange);
+        _endRotation = Quaternion.Euler(_tmpEuler);
     }
 
     IEnumerator UnfreezePlayer()

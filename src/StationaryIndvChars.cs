@@ -17,7 +17,7 @@ public class StationaryIndvChars : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // storeActivation is never set true in the shown code, so this check always passes and the
+        // storeActivation is never set true here, so this check always passes and the
         // tint is reapplied each frame.
         if(storeActivation== false){
 

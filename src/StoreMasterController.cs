@@ -883,7 +883,7 @@ public class StoreMasterController : MonoBehaviour
         confirmationBox.SetActive(true);
         gemCounter.text.color = Color.white;
         confirmTextScript.GetComponent<Text>().text = "1500";
-        ConfirmationMasterController.foXConfirm = true;
+        ConfirmationMasterController.foxConfirm = true;
     }
 
     public void buyFox()
