@@ -246,7 +246,7 @@ public class Gem : MonoBehaviour {
 
     void GeneratePointsText(Transform thisPos)
     {
-        GameObject newPointsText = Instantiate(pointsTextMesh, thisPos.transform.position, Quaternion.identity) as GameObject;
+        GameObject newPointsText = Instantiate(pointsTextMesh, thisPos.transform.position, Quaternion.identity);
         Destroy(newPointsText, .45f);
     }
 }

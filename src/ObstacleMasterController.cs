@@ -378,13 +378,13 @@ public class ObstacleMasterController : MonoBehaviour
                 } while (yellowPetal2 == bluePetal2 || yellowPetal2 == redPetal2 || yellowPetal2 == greenPetal2);
 
                 GameObject petal1 = Instantiate(bluePetalPrefab, new Vector2(0,
-                    bluePetal2), Quaternion.identity) as GameObject;
+                    bluePetal2), Quaternion.identity);
                 GameObject petal2 = Instantiate(redPetalPrefab, new Vector2(0,
-                    redPetal2), Quaternion.identity) as GameObject;
+                    redPetal2), Quaternion.identity);
                 GameObject petal3 = Instantiate(greenPetalPrefab, new Vector2(0,
-                    greenPetal2), Quaternion.identity) as GameObject;
+                    greenPetal2), Quaternion.identity);
                 GameObject petal4 = Instantiate(yellowPetalPrefab, new Vector2(0,
-                    yellowPetal2), Quaternion.identity) as GameObject;
+                    yellowPetal2), Quaternion.identity);
 
                 petal1.tag = "OppositeDiag";
                 petal2.tag = "OppositeDiag";
@@ -633,13 +633,13 @@ public class ObstacleMasterController : MonoBehaviour
                             } while (yellowPetal == bluePetal || yellowPetal == redPetal || yellowPetal == greenPetal);
                             //SPAWN PETAL GROUP
                             GameObject petal1 = Instantiate(bluePetalPrefab, new Vector2(0,
-                                bluePetal), Quaternion.identity) as GameObject;
+                                bluePetal), Quaternion.identity);
                             GameObject petal2 = Instantiate(redPetalPrefab, new Vector2(0,
-                                redPetal), Quaternion.identity) as GameObject;
+                                redPetal), Quaternion.identity);
                             GameObject petal3 = Instantiate(greenPetalPrefab, new Vector2(0,
-                                greenPetal), Quaternion.identity) as GameObject;
+                                greenPetal), Quaternion.identity);
                             GameObject petal4 = Instantiate(yellowPetalPrefab, new Vector2(0,
-                                yellowPetal), Quaternion.identity) as GameObject;
+                                yellowPetal), Quaternion.identity);
 
                             petal1.tag = "SnakePetal";
                             petal2.tag = "SnakePetal";
@@ -747,13 +747,13 @@ public class ObstacleMasterController : MonoBehaviour
 
                             //SPAWN PETAL GROUP
                             GameObject petal1 = Instantiate(bluePetalPrefab, new Vector2(0,
-                                bluePetal), Quaternion.identity) as GameObject;
+                                bluePetal), Quaternion.identity);
                             GameObject petal2 = Instantiate(redPetalPrefab, new Vector2(0,
-                                redPetal), Quaternion.identity) as GameObject;
+                                redPetal), Quaternion.identity);
                             GameObject petal3 = Instantiate(greenPetalPrefab, new Vector2(0,
-                                greenPetal), Quaternion.identity) as GameObject;
+                                greenPetal), Quaternion.identity);
                             GameObject petal4 = Instantiate(yellowPetalPrefab, new Vector2(0,
-                                yellowPetal), Quaternion.identity) as GameObject;
+                                yellowPetal), Quaternion.identity);
 
                             petal1.tag = "DiagonalPetal";
                             petal2.tag = "DiagonalPetal";
@@ -850,13 +850,13 @@ public class ObstacleMasterController : MonoBehaviour
 
                             //SPAWN PETAL GROUP
                             GameObject petal1 = Instantiate(bluePetalPrefab, new Vector2(0,
-                                bluePetal4), Quaternion.identity) as GameObject;
+                                bluePetal4), Quaternion.identity);
                             GameObject petal2 = Instantiate(redPetalPrefab, new Vector2(0,
-                                redPetal4), Quaternion.identity) as GameObject;
+                                redPetal4), Quaternion.identity);
                             GameObject petal3 = Instantiate(greenPetalPrefab, new Vector2(0,
-                                greenPetal4), Quaternion.identity) as GameObject;
+                                greenPetal4), Quaternion.identity);
                             GameObject petal4 = Instantiate(yellowPetalPrefab, new Vector2(0,
-                                yellowPetal4), Quaternion.identity) as GameObject;
+                                yellowPetal4), Quaternion.identity);
 
                             petal1.tag = "OppositeDiag";
                             petal2.tag = "OppositeDiag";

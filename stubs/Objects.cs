@@ -108,8 +108,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
-
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T { gameObject = this };
@@ -140,7 +138,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         // Called when the component's object becomes active in the hierarchy.
         internal virtual void Activated()
