@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The end screen: jobs 10, 11, 12 and 18.</summary>
+    /// <summary>The end screen.</summary>
     public class EndScreenTests : GameTest
     {
         static long Now => DateTime.Now.Ticks / 10000000;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The run itself: jobs 1 to 9, 19 and 20.</summary>
+    /// <summary>The run itself.</summary>
     public class RunTests : GameTest
     {
         static readonly Color32 Blue = new Color32(43, 196, 237, 255);

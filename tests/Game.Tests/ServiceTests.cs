@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Sign-in, settings and sound, share: jobs 15, 16 and 17.</summary>
+    /// <summary>Sign-in, settings and sound, share.</summary>
     public class ServiceTests : GameTest
     {
         static string Sprite(string name) => Named(name).GetComponent<Image>().sprite.name;

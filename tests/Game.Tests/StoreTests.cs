@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The character store and the gem doubler: jobs 13 and 14.</summary>
+    /// <summary>The character store and the gem doubler.</summary>
     public class StoreTests : GameTest
     {
         /// <summary>Starts from a fresh install that has saved the given gems.</summary>
